@@ -52,6 +52,7 @@ public class GameLogicScript : MonoBehaviour {
 
 
 	int cameraCount;
+	Coroutine trackView;
 
 	private float initialTime;
 
@@ -98,7 +99,7 @@ public class GameLogicScript : MonoBehaviour {
 
 		if (GameManager.Instance.trackViewStatus) {			
 			skipeTrackVideoBtn.SetActive (true);
-			StartCoroutine (Track_View_Method ());
+			trackView = StartCoroutine (Track_View_Method ());
 		} else {						
 			StartCoroutine (LevelInfoDialog_Method ());
 			animationCamera.SetActive (false);
@@ -905,9 +906,7 @@ public class GameLogicScript : MonoBehaviour {
 	#endregion
 	#region TrackViwe Methode
 	public void Skipe_Track_Video_Method(){
-		// StopCoroutine is given a new enumerator instance, so the running track view coroutine is
-		// not stopped and will still flip the cameras and show the info dialog after 20 seconds.
-		StopCoroutine (Track_View_Method ());
+		StopCoroutine (trackView);
 		animationCamera.SetActive (false);
 		skipeTrackVideoBtn.SetActive (false);
 		mainCamera.SetActive (true);
