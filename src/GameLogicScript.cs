@@ -399,16 +399,16 @@ public class GameLogicScript : MonoBehaviour {
 
 	IEnumerator PassengerWait(){
 		yield return new WaitForSeconds (2);
-		// Uses indices 1..4, so carPassngerWayPoints needs at least 5 entries; each pass also
-		// starts a winWait, so youWinGame is set more than once.
+		// Uses indices 1..4, so carPassngerWayPoints needs at least 5 entries; the win is flagged
+		// once, after the last passenger.
 		for (int i = 1; i <= 4; i++) {
 			carPassngerWayPoints [i].GetComponent<MonoBehaviour> ().enabled = true;
 			yield return new WaitForSeconds (0.5f);
 			carPassngerWayPoints [i].GetComponent<MonoBehaviour> ().enabled = true;
 			yield return new WaitForSeconds (0.5f);
 			carPassngerWayPoints [i].GetComponent<MonoBehaviour> ().enabled = true;
-			StartCoroutine (winWait (1));	
 		}
+		StartCoroutine (winWait (1));	
 			
 	}
 	/// <summary>
