@@ -253,7 +253,7 @@ public class GameLogicScript : MonoBehaviour {
 			speedZero = true;
 			levelCompleteBarObj.SetActive (true);
 			// The tween animates LevelProBar to x = 1.9 over 5 seconds with a linear ease.
-			iTween.ScaleTo (GameObject.Find ("LevelProBar"), iTween.Hash ("x", 1.9, "easeType", "islocal", true, iTween.EaseType.linear, "time", 5f, "onComplete", "gameWin", "oncompletetarget", gameObject));
+			iTween.ScaleTo (GameObject.Find ("LevelProBar"), iTween.Hash ("x", 1.9, "easeType", iTween.EaseType.linear, "islocal", true, "time", 5f, "onComplete", "gameWin", "oncompletetarget", gameObject));
 			youWinGame = false;
 			GameObject.Find ("FuelSound").GetComponent<AudioSource> ().Stop ();
 		}
@@ -586,7 +586,7 @@ public class GameLogicScript : MonoBehaviour {
 
 	IEnumerator LevelBar_IEnumerator(){
 		levelCompleteBarObj.SetActive (true);
-		iTween.ScaleTo (GameObject.Find ("LevelProBar"), iTween.Hash ("x", 1.9, "easeType", "islocal", true, iTween.EaseType.linear, "time", 5f, "onComplete", "HidetheLevelBar", "oncompletetarget", gameObject));
+		iTween.ScaleTo (GameObject.Find ("LevelProBar"), iTween.Hash ("x", 1.9, "easeType", iTween.EaseType.linear, "islocal", true, "time", 5f, "onComplete", "HidetheLevelBar", "oncompletetarget", gameObject));
 		yield return new WaitForSeconds (4);
 		youWinGame = true;
 	}
@@ -877,15 +877,16 @@ public class GameLogicScript : MonoBehaviour {
 			
 			GameManager.Instance.helpEnable = false;
 			GameManager.Instance.pauseStatus = true;
-			animateDialog(GameObject.Find("HelpScreen"), new Vector3(0, 0, 6f));
-			GameObject.Find ("HelpScreen").transform.localPosition = new Vector3 (0, 0, 6f);
+			helpScreen.SetActive (true);
+			animateDialog(helpScreen, new Vector3(0, 0, 6f));
+			helpScreen.transform.localPosition = new Vector3 (0, 0, 6f);
 		}
 
 	}
 
 	public void hideHelpScreen() {
-		GameObject.Find("HelpScreen").transform.localPosition = new Vector3(-900, 0, 6f);
-		animateDialog(GameObject.Find("HelpScreen"), new Vector3(-900, 0, 6f));
+		helpScreen.transform.localPosition = new Vector3(-900, 0, 6f);
+		animateDialog(helpScreen, new Vector3(-900, 0, 6f));
 		GameManager.Instance.pauseStatus = false;
 		GameManager.Instance.gameoverStatus = false;
 	}

@@ -168,6 +168,8 @@ public class GameLogicScriptTests {
 		Program.Command ("press pauseButton");
 		Program.Command ("press showHelpScreen");
 		Assert.True (Shows ("shows: pause dialog |"));
+		Play (1, 2, "press Skipe_Track_Video_Method", "press showHelpScreen", "wait 1");
+		Assert.True (Shows ("timer 60.00") && Shows ("shows: help"));
 	}
 
 	[Fact]
