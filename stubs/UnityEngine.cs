@@ -179,10 +179,6 @@ namespace UnityEngine {
 		internal static double now, levelStart;
 		internal static int frameCount;
 
-		public static float time {
-			get { return (float)now; }
-		}
-
 		public static float timeSinceLevelLoad {
 			get { return (float)(now - levelStart); }
 		}
