@@ -572,9 +572,9 @@ public class GameLogicScript : MonoBehaviour {
 		}	
 	}
 
-	void GameObjectPostion_Rotation_Method(GameObject cameraObject, float pX, float pY, float pZ, float rX, float rY, float rZ){
-		cameraObject.transform.localPosition = new Vector3(pX,pY,pZ);
-		cameraObject.transform.localRotation = Quaternion.Euler (rX, rY, rZ);
+	void GameObjectPostion_Rotation_Method(GameObject placedObject, float pX, float pY, float pZ, float rX, float rY, float rZ){
+		placedObject.transform.localPosition = new Vector3(pX,pY,pZ);
+		placedObject.transform.localRotation = Quaternion.Euler (rX, rY, rZ);
 	}
 
     #endregion
